@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class BulletAdding : MonoBehaviour {
+
+	private Transform startPosition;
+	private Vector3 endPosition;
+	float speed = 5f;
+	void Start () {
+		endPosition = new Vector3 (2.3f,4.3f, 0f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void FixedUpdate(){
+		transform.position = Vector3.MoveTowards (transform.position,endPosition,speed*Time.deltaTime);
+		// Also true on the first step if the object starts right of the target.
+		if (transform.position.x >= endPosition.x) {
+			Destroy(gameObject);
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public static class RendererExtensions
+{
+    /// <summary>
+    /// True when the renderer's world bounding box touches the camera frustum; occlusion is not
+    /// checked.
+    /// </summary>
+    public static bool IsVisibleFrom(this Renderer renderer, Camera camera)
+    {
+        Plane[] planes = GeometryUtility.CalculateFrustumPlanes(camera);
+        return GeometryUtility.TestPlanesAABB(planes, renderer.bounds);
+    }
+}
