@@ -107,6 +107,7 @@ public class PlayerControl : MonoBehaviour {
 										}
 										PropertiesClass.bullets--;
 										bulletsText.text=PropertiesClass.bullets.ToString();
+										bulletLoaded=false;
 								}
 								}else{
 										// With no ammo, the game stops only once no shot is still
