@@ -69,9 +69,7 @@ public static class Host {
 
 	/// <summary>One frame; when it loads a level, one more, so the new scene has started.</summary>
 	static void frame() {
-		string scene = Engine.scene;
-		Engine.Frame();
-		if (Engine.scene != scene) {
+		if (Engine.Frame()) {
 			Engine.Frame();
 		}
 	}

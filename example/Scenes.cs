@@ -199,7 +199,7 @@ public static class Scenes {
 		board.highScore = make("LeaderBoardTitle").AddComponent<Image>();
 		board.topScore1 = sprite("TopScores");
 		board.topScore2 = sprite("NoScores");
-		board.scorelistGameObject = make("ScoreList");
+		board.scorelistGameObject = panel("ScoreList");
 		for (int i = 1; i <= 5; i++) {
 			typeof(LeaderBoardList).GetField("name" + i).SetValue(board, text("Name" + i, board.scorelistGameObject));
 			typeof(LeaderBoardList).GetField("score" + i).SetValue(board, text("Score" + i, board.scorelistGameObject));

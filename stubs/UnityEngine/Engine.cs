@@ -86,7 +86,8 @@ namespace UnityEngine {
 			return found;
 		}
 
-		public static void Frame() {
+		/// <summary>Runs one frame; true when it ended by loading a level.</summary>
+		public static bool Frame() {
 			Time.deltaTime = 0.02f * Time.timeScale;
 			foreach (MonoBehaviour script in scripts(false)) {
 				script.started = true;
@@ -112,9 +113,11 @@ namespace UnityEngine {
 			}
 			destroyed.Clear();
 			Input.clear();
-			if (levelToLoad != null) {
-				Load(levelToLoad);
+			if (levelToLoad == null) {
+				return false;
 			}
+			Load(levelToLoad);
+			return true;
 		}
 
 		static void callAll(string method) {
