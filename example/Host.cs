@@ -31,7 +31,11 @@ public static class Host {
 			if (button == null) {
 				Console.WriteLine("No active button " + words[1]);
 			} else if (button.interactable) {
-				button.onClick();
+				try {
+					button.onClick();
+				} catch (Exception e) {
+					Console.WriteLine(e);
+				}
 				frame();
 			}
 			break;

@@ -115,16 +115,14 @@ public class GameTests : Support {
 	public void LandedParaWalksToTheTankAndTheThirdHitBlowsItUp() {
 		start();
 		spawn(game.paras[0], 1.5f, -3.95f);
+		spawn(game.paras[1], -1.5f, -3.95f);
 		run("wait 0.1");
 		Assert.Equal(0, paras());
-		Assert.Equal(1, count("Soldier"));
+		Assert.Equal(2, count("Soldier"));
 		run("wait 3.2");
 		Assert.Equal(0, count("Soldier"));
-		Assert.Equal(2, find("Health").GetComponent<Slider>().value);
-		spawn(game.paras[2], 0, -3.3f);
-		run("wait 0.1");
 		Assert.Equal(1, find("Health").GetComponent<Slider>().value);
-		spawn(game.paras[3], 0, -3.3f);
+		spawn(game.paras[2], 0, -3.3f);
 		run("wait 0.1");
 		Assert.Equal("GameOver", Engine.scene);
 		Assert.Equal(PropertiesClass.TANK_BLAST, PropertiesClass.gameOverReason);

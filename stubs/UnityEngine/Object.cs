@@ -124,7 +124,11 @@ namespace UnityEngine {
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		internal Component copy() {
-			return (Component)MemberwiseClone();
+			Component copy = (Component)MemberwiseClone();
+			if (copy is MonoBehaviour) {
+				((MonoBehaviour)copy).started = false;
+			}
+			return copy;
 		}
 
 		public T GetComponent<T>() where T : Component {
