@@ -224,8 +224,7 @@ public static class Scenes {
 		return o;
 	}
 
-	static GameObject flash(string name, float waitTime, GameObject o = null) {
-		o = o ?? prefab(name, 0.5f, 0.5f);
+	static GameObject flash(GameObject o, float waitTime) {
 		o.AddComponent<FlashScript>().waitTime = waitTime;
 		return o;
 	}
@@ -240,8 +239,9 @@ public static class Scenes {
 		scorePopper.AddComponent<ScorePopperScript>().velocity = new Vector3(0, 0.5f, 0);
 		GameObject lineObject = Engine.Prefab("Line");
 		lineObject.AddComponent<LineRenderer>();
-		line = flash("Line", 0.3f, lineObject);
-		GameObject fire = flash("Fire", 1);
+		line = flash(lineObject, 0.3f);
+		GameObject fire = flash(prefab("Fire", 0.5f, 0.5f), 1);
+		GameObject paraFire = flash(prefab("ParaFire", 0.5f, 0.5f), 0.5f);
 
 		cannonball = target("cannonball", 0.2f, 0.2f);
 		cannonball.tag = "Bullet";
@@ -264,7 +264,7 @@ public static class Scenes {
 			para.deadSoldier = deadSoldier;
 			para.soldierWalk = soldier;
 			para.fire = fire;
-			para.paraFire = flash("ParaFire", 0.5f);
+			para.paraFire = paraFire;
 			para.scorePopper = popperText;
 
 			gifts[i] = target(colours[i] + "Gift", 0.5f, 0.5f);

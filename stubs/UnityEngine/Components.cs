@@ -13,8 +13,11 @@ namespace UnityEngine {
 			}
 		}
 
+		/// <summary>Half the width of the view, in world units.</summary>
+		internal float halfWidth { get { return orthographicSize * Screen.width / Screen.height; } }
+
 		public Vector3 WorldToScreenPoint(Vector3 position) {
-			float height = orthographicSize, width = height * Screen.width / Screen.height;
+			float height = orthographicSize, width = halfWidth;
 			Vector3 at = position - transform.position;
 			return new Vector3((at.x + width) / (2 * width) * Screen.width, (at.y + height) / (2 * height) * Screen.height, at.z);
 		}

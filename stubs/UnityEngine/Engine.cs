@@ -100,8 +100,7 @@ namespace UnityEngine {
 			callAll("Update");
 			time += Time.deltaTime;
 			foreach (Routine routine in routines.ToArray()) {
-				GameObject owner = routine.owner.gameObject;
-				if (destroyed.Contains(owner) || !owner.activeInHierarchy || !objects.Contains(owner)) {
+				if (!routine.owner.gameObject.activeInHierarchy) {
 					routines.Remove(routine);
 				} else if (time >= routine.until - 1e-6 && !step(routine)) {
 					routines.Remove(routine);
@@ -111,6 +110,7 @@ namespace UnityEngine {
 			foreach (GameObject gone in destroyed) {
 				objects.Remove(gone);
 			}
+			routines.RemoveAll(r => destroyed.Contains(r.owner.gameObject));
 			destroyed.Clear();
 			Input.clear();
 			if (levelToLoad == null) {
@@ -133,8 +133,9 @@ namespace UnityEngine {
 				if (body != null) {
 					o.transform.position += new Vector3(body.velocity.x, body.velocity.y, 0) * Time.deltaTime;
 				}
-				if (o.GetComponent<Collider2D>() != null) {
-					colliders.Add(o.GetComponent<Collider2D>());
+				Collider2D collider = o.GetComponent<Collider2D>();
+				if (collider != null) {
+					colliders.Add(collider);
 				}
 			}
 			HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();

@@ -111,7 +111,7 @@ namespace UnityEngine {
 		/// <summary>The six planes of an orthographic camera's box, their normals pointing in.</summary>
 		public static Plane[] CalculateFrustumPlanes(Camera camera) {
 			Vector3 at = camera.transform.position;
-			float height = camera.orthographicSize, width = height * Screen.width / Screen.height;
+			float height = camera.orthographicSize, width = camera.halfWidth;
 			return new Plane[] {
 				new Plane(new Vector3(1, 0, 0), at + new Vector3(-width, 0, 0)),
 				new Plane(new Vector3(-1, 0, 0), at + new Vector3(width, 0, 0)),
