@@ -19,7 +19,9 @@ public class FacebookScript : MonoBehaviour {
 			PlayerPrefs.SetString(SoomlaAssets.FB_NAME, FB.UserName);
 			App42Integration.connectFacebook(FB.UserId, FB.AccessToken);
 			// The leaderboard waits for fresh data after a connect: saving the best score under
-			// the new id reloads it.
+			// the new id reloads it. An error from an earlier fetch is cleared first, as
+			// LeaderBoardList.Start does before its own.
+			PropertiesClass.CONNECTION_ERROR = false;
 			App42Integration.saveScore(PlayerPrefs.GetInt("Score"));
 		}
 	}

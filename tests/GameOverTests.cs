@@ -99,6 +99,8 @@ public class GameOverTests : Support {
 		Assert.False(shown("Connect"));
 		Assert.Equal(FB.UserName, text("Name1"));
 		Assert.Equal("700", text("Score1"));
+		Assert.True(shown("ScoreList"));
+		Assert.Equal("", text("Loading"));
 		load("GameOver");
 		Assert.False(shown("Connect"));
 	}
