@@ -26,6 +26,7 @@ public class GameController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {		
+		PropertiesClass.bulletReloadTime=2;//Each game starts from the first game's reload time
 		StartCoroutine (SpawnParas());
 		StartCoroutine (SpawnGifts());
 		StartCoroutine (SpawnDove());

@@ -67,6 +67,8 @@ public class GameTests : Support {
 		Assert.Equal(2.0f, game.paraSpawnWait);
 		Assert.Equal(1.5f, PropertiesClass.bulletReloadTime);
 		Assert.Equal(0.25f, PropertiesClass.paraWind.x, 3);
+		load("GamePlay");
+		Assert.Equal(1.75f, PropertiesClass.bulletReloadTime);
 	}
 
 	[Fact]

@@ -17,7 +17,6 @@ public abstract class Support {
 		Console.SetOut(log);
 		Engine.Reset();
 		Scenes.Register();
-		PropertiesClass.bulletReloadTime = 2;
 		PropertiesClass.earthQuakeLoaded = false;
 		PropertiesClass.paused = PropertiesClass.pauseCancelled = false;
 		PropertiesClass.APP42_DATA_READY = PropertiesClass.CONNECTION_ERROR = false;
