@@ -240,9 +240,11 @@ public static class App42Integration {
 		}
 		
 		public void OnException (System.Exception e) {
-			// Failure does not raise APP42_DATA_READY, so a screen waiting on this call keeps
-			// waiting.
 			Debug.Log ("Exception : " + e);
+			// As in TopRankersCallBack, failure also raises the ready flag so a waiting screen shows
+			// the error.
+			PropertiesClass.APP42_DATA_READY = true;
+			PropertiesClass.CONNECTION_ERROR = true;
 		}
 	}
 }

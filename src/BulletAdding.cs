@@ -16,8 +16,7 @@ public class BulletAdding : MonoBehaviour {
 
 	void FixedUpdate(){
 		transform.position = Vector3.MoveTowards (transform.position,endPosition,speed*Time.deltaTime);
-		// Also true on the first step if the object starts right of the target.
-		if (transform.position.x >= endPosition.x) {
+		if (Vector3.Distance(transform.position,endPosition) == 0f) {
 			Destroy(gameObject);
 		}
 	}

@@ -38,6 +38,7 @@ public class ButtonScript : MonoBehaviour {
 
 
 	public void homeBtn(){
+		Time.timeScale = 1;
 		PropertiesClass.paused = false;
 		Application.LoadLevel("LandingPage");
 	}

@@ -58,9 +58,8 @@ public class PlayerControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {		
-		// Equality, not greater-or-equal: relies on soldierCount rising by one per hit so it hits
-		// 3 exactly.
-		if(soldierCount == maxSoldiers){
+		// Greater-or-equal: two soldiers can reach the tank in the same frame.
+		if(soldierCount >= maxSoldiers){
 			PropertiesClass.score = score;
 			PropertiesClass.gameOverReason = PropertiesClass.TANK_BLAST;
 			GoogleMobileAdsScript.ShowBanner();

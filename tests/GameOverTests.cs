@@ -130,6 +130,8 @@ public class GameOverTests : Support {
 	public void FriendsHighScoresComeFromLinkedAccounts() {
 		saveScore("stranger", "stranger", 900);
 		FB.Login("", r => { });
+		App42Integration.getFriendsHighScores();
+		Assert.True(PropertiesClass.APP42_DATA_READY && PropertiesClass.CONNECTION_ERROR);
 		App42Integration.connectFacebook(FB.UserId, FB.AccessToken);
 		App42Integration.saveScore(300);
 		App42Integration.saveScore(500);

@@ -125,6 +125,7 @@ public class GameTests : Support {
 		Assert.Equal(0, count("Soldier"));
 		Assert.Equal(1, find("Health").GetComponent<Slider>().value);
 		spawn(game.paras[2], 0, -3.3f);
+		spawn(game.paras[3], 0.2f, -3.3f);
 		run("wait 0.1");
 		Assert.Equal("GameOver", Engine.scene);
 		Assert.Equal(PropertiesClass.TANK_BLAST, PropertiesClass.gameOverReason);
@@ -245,6 +246,7 @@ public class GameTests : Support {
 		run("click Pause", "click Home");
 		Assert.Equal("LandingPage", Engine.scene);
 		Assert.False(PropertiesClass.paused);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
