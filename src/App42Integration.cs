@@ -174,7 +174,7 @@ public static class App42Integration {
 				
 				// Uses the newest document, so a renamed player shows the latest name.
 				string rankingACJson = game.GetScoreList()[i].GetJsonDocList()[size].GetJsonDoc();
-				SimpleJSON.JObject o = SimpleJSON.JObject.Parse(rankingACJson);
+				Newtonsoft.Json.Linq.JObject o = Newtonsoft.Json.Linq.JObject.Parse(rankingACJson);
 				RankerProfile profile = new RankerProfile();		
 				
 				profile.id = (string)o["userId"];
