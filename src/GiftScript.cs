@@ -150,8 +150,7 @@ public class GiftScript : MonoBehaviour {
 						boomParas.Add(b);
 					}
 				}
-				foreach(var b in boomParas){
-					GameObject boomed =b as GameObject;	
+				foreach(GameObject boomed in boomParas){
 					ParaScript pscript= boomed.GetComponent<ParaScript>();	
 					Vector3 wordPosition2=Camera.main.WorldToScreenPoint(boomed.transform.position);
 					wordPosition2.y=wordPosition2.y/Screen.height;

@@ -98,8 +98,6 @@ public class PlayerControl : MonoBehaviour {
 						if(!PropertiesClass.pauseCancelled){ 
 								if(PropertiesClass.bullets>0){    			
 								if(bulletLoaded){    				
-										Vector3 diff=Input.mousePosition-origPosition;
-										float rotZ = Mathf.Atan2(diff.x,diff.y)*Mathf.Rad2Deg;			
 										Instantiate(shot, transform.position, transform.rotation);
 										if(PlayerPrefsX.GetBool("Sound",true) == true){	
 											audios[1].Play ();	

@@ -105,7 +105,7 @@ public class ScoreScript : MonoBehaviour {
 		public void restartBtn(){
 		    GoogleMobileAdsInterstitialScript.ShowInterstitial();
 		    GoogleMobileAdsScript.HideBanner();
-				Application.LoadLevel("GamePlay");;
+				Application.LoadLevel("GamePlay");
 		}
 		public void postToFacebook(){
 				// A component on this same GameObject must define postScore. It receives the raw
