@@ -170,11 +170,11 @@ public static class App42Integration {
 				
 				// Index of the last attached document; a score with no documents gives -1 and the
 				// indexer below fails.
-				int size = game.GetScoreList()[i].GetJsonDocList().Count - 1;
+				int lastIndex = game.GetScoreList()[i].GetJsonDocList().Count - 1;
 				
 				// Uses the newest document, so a renamed player shows the latest name.
-				string rankingACJson = game.GetScoreList()[i].GetJsonDocList()[size].GetJsonDoc();
-				Newtonsoft.Json.Linq.JObject o = Newtonsoft.Json.Linq.JObject.Parse(rankingACJson);
+				string rankerJson = game.GetScoreList()[i].GetJsonDocList()[lastIndex].GetJsonDoc();
+				Newtonsoft.Json.Linq.JObject o = Newtonsoft.Json.Linq.JObject.Parse(rankerJson);
 				RankerProfile profile = new RankerProfile();		
 				
 				profile.id = (string)o["userId"];

@@ -44,8 +44,8 @@ public class EarthQuakeScript : MonoBehaviour {
 			foreach(GameObject paraObject in multiObjects)
 				paraList.Add (paraObject);
 			foreach(GameObject paraObject in paraList) {
-				GameObject lineRenderer1 = Instantiate(lineGameObject,transform.position,Quaternion.identity) as GameObject;
-				this.lineRenderer=lineRenderer1.GetComponent<LineRenderer>();
+				GameObject line = Instantiate(lineGameObject,transform.position,Quaternion.identity) as GameObject;
+				this.lineRenderer=line.GetComponent<LineRenderer>();
 				this.lineRenderer.SetWidth(0.1f,0.1f);
 				this.lineRenderer.SetVertexCount(2);
 				this.lineRenderer.SetPosition(0,transform.position);
@@ -55,8 +55,8 @@ public class EarthQuakeScript : MonoBehaviour {
 				// 540 on a 1080 wide screen gives 0.5.
 				onScreenPt.y = onScreenPt.y/Screen.height;
 				onScreenPt.x = onScreenPt.x/Screen.width;
-				GUIText tempCount =Instantiate(scorePopper,onScreenPt,Quaternion.identity) as GUIText;
-				tempCount.text="+"+paraScore;
+				GUIText newScorePopper =Instantiate(scorePopper,onScreenPt,Quaternion.identity) as GUIText;
+				newScorePopper.text="+"+paraScore;
 				Instantiate(paraObject.GetComponent<ParaScript>().deadSoldier,paraObject.transform.position,Quaternion.identity);
 				// Each paratrooper scores 10, so clearing 12 adds 120.
 				playerObject.GetComponent<PlayerControl>().updateScore(paraScore);

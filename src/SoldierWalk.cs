@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SoldierWalk : MonoBehaviour {
 
-    private Vector3 fallGravity;
+    private Vector3 walkSpeed;
     private bool left;
     private bool countUpdated;
 
@@ -18,10 +18,10 @@ public class SoldierWalk : MonoBehaviour {
 						Debug.Log("Position greater than 0");
 						transform.localScale=new Vector3(1,1,1);
 						// 0.5 units per second toward x = 0.
-						fallGravity = new Vector3(-0.5f,0f,0f);
+						walkSpeed = new Vector3(-0.5f,0f,0f);
 						left=true;
 				}else{
-						fallGravity = new Vector3(0.5f,0f,0f);
+						walkSpeed = new Vector3(0.5f,0f,0f);
 						left=false;
 				}
 				 // get the component of the child, not of the parent!
@@ -39,7 +39,7 @@ public class SoldierWalk : MonoBehaviour {
 		void FixedUpdate(){
 			if(left){
 					if(transform.position.x>0){
-							transform.position+=fallGravity*Time.deltaTime;
+							transform.position+=walkSpeed*Time.deltaTime;
 				}else{
 							// Destroy takes effect only at frame end, so this flag keeps the
 							// soldier from being counted twice.
@@ -47,20 +47,20 @@ public class SoldierWalk : MonoBehaviour {
 									countUpdated=true;
 								// Requires an object tagged Player that has a PlayerControl
 								// component.
-								GameObject Player = GameObject.FindWithTag("Player");
-								Player.GetComponent<PlayerControl>().setSoldierCount();
+								GameObject player = GameObject.FindWithTag("Player");
+								player.GetComponent<PlayerControl>().setSoldierCount();
 								Instantiate(fire,transform.position,Quaternion.identity);
 									Destroy(gameObject);
 							}
 				}
 			}else{
 					if(transform.position.x<0){
-							transform.position+=fallGravity*Time.deltaTime;
+							transform.position+=walkSpeed*Time.deltaTime;
 				}else{
 							if(!countUpdated){
 									countUpdated=true;
-								GameObject Player = GameObject.FindWithTag("Player");
-								Player.GetComponent<PlayerControl>().setSoldierCount();
+								GameObject player = GameObject.FindWithTag("Player");
+								player.GetComponent<PlayerControl>().setSoldierCount();
 								Instantiate(fire,transform.position,Quaternion.identity);
 									Destroy(gameObject);
 							}
